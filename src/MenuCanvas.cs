@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MenuCanvas : MonoBehaviour {
+	public GameObject LoadingPanel;
+	// Use this for initialization
+	void Start () {
+
+		// Panel is shown first so it covers the wait while "Game" loads.
+		AdmobMIRETRA_Interstitial.Instance.showInterstitial ();
+	}
+	
+	public void PlayMenu () {
+		LoadingPanel.SetActive (true);
+		Application.LoadLevelAsync ("Game");
+	}
+	public void PlayExit () {
+		Application.Quit ();
+	}
+
+
+}
