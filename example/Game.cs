@@ -11,6 +11,7 @@ public class Game {
 	public UserInterfaceController Interface;
 	public PathExplorer Ghost;
 	public YourDeadScene Dead;
+	public ifDistanceLevelChange Exit;
 
 	public Game () {
 		GameObject.Scene.ToList ().ForEach (MonoBehaviour.Destroy);
@@ -38,10 +39,11 @@ public class Game {
 		Ghost.Path = New ();
 		foreach (var (x, z) in new[] { (10, 14), (14, 14), (14, 10) })
 			New (Ghost.Path).AddComponent<MeshRenderer> ().transform.position = new Vector3 (x, 0, z);
-		var exit = New ().AddComponent<ifDistanceLevelChange> ();
-		exit.transform.position = new Vector3 (-20, 0, 0);
-		exit.Level = "Level2";
-		exit.LevelLoadPanel = Menu.LoadingPanel;
+		Exit = New ().AddComponent<ifDistanceLevelChange> ();
+		Exit.transform.position = new Vector3 (-20, 0, 0);
+		Exit.Level = "Level2";
+		Exit.Distance = 5;
+		Exit.LevelLoadPanel = Menu.LoadingPanel;
 		Dead = New ().AddComponent<YourDeadScene> ();
 	}
 

@@ -15,8 +15,8 @@ public string Level;
 	 private bool _loaded;
 	// Update is called once per frame
 	void Update () {
-		// _loaded makes the load start once, not every frame within 5 units.
-		if (_loaded==false && Vector3.Distance(transform.position,Player.transform.position) < 5f)
+		// _loaded makes the load start once, not every frame within Distance.
+		if (_loaded==false && Vector3.Distance(transform.position,Player.transform.position) < Distance)
 		{
 			_loaded =true;
 			LevelLoadPanel.gameObject.SetActive(true);

@@ -86,7 +86,7 @@ public class JobTests {
 	public void LevelLoadsOnceWhenNear () {
 		game.Run ("walk -14 0");
 		Assert.False (game.Menu.LoadingPanel.activeSelf);
-		game.Run ("walk -16 0");
+		game.Exit.Distance = 7;
 		game.Run ("wait 0.1");
 		Assert.True (game.Menu.LoadingPanel.activeSelf);
 		Assert.Equal (1, Count ("loading Level2"));
