@@ -28,9 +28,9 @@ public class PathExplorer : MonoBehaviour {
 	void Update () {
 		if (DistanceCheck.DistanceOkey) {
 						// Within 1 unit the waypoint counts as reached.
-						if (Vector3.Distance (transform.position,  CurrentTarget.transform.position) > 1) {
+						if (Vector3.Distance (transform.position,  CurrentTarget.position) > 1) {
 								
-								Vector3 targetPosition = CurrentTarget.transform.position;
+								Vector3 targetPosition = CurrentTarget.position;
 								transform.position = Vector3.SmoothDamp (transform.position, targetPosition, ref velocity, smoothTime);
 						
 								transform.LookAt (targetPosition);

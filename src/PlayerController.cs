@@ -20,15 +20,13 @@ public class PlayerController : MonoBehaviour {
 						var statu =HandLeft.GetComponent<Animator> ();
 						// cameraOn holds the state from before the toggle.
 						cameraOn = statu.GetBool ("cameraOn");
-						statu.SetBool ("cameraOn", cameraOn ? false : true);
-			float time =0.8f;
+						statu.SetBool ("cameraOn", !cameraOn);
 			// Raising turns the light on after 0.8 s; lowering turns it off at once.
 			if(!cameraOn){
-				Invoke("InvokeStatuTrue",time);
+				Invoke("InvokeStatuTrue",0.8f);
 			}
 			else{
-				time =0;
-				Invoke("InvokeStatuFalse",time);
+				Invoke("InvokeStatuFalse",0);
 			}
 						
 		});
@@ -53,7 +51,7 @@ public class PlayerController : MonoBehaviour {
 		// One active battery unit is spent per 20 seconds of light use.
 		if (BatteryUsing) {
 						if (bateryLoading < 20) {
-								bateryLoading += Time.deltaTime * 1;
+								bateryLoading += Time.deltaTime;
 								
 						} else {
 				bateryLoading=0;

@@ -19,7 +19,7 @@ public string Level;
 		if (_loaded==false && Vector3.Distance(transform.position,Player.transform.position) < Distance)
 		{
 			_loaded =true;
-			LevelLoadPanel.gameObject.SetActive(true);
+			LevelLoadPanel.SetActive(true);
 		   Application.LoadLevelAsync(Level);
 		}
 	

@@ -26,7 +26,6 @@ namespace UnityEngine {
 		public string tag;
 		public bool activeSelf = true;
 		public Transform transform;
-		public GameObject gameObject => this;
 		public GameObject () { transform = AddComponent<Transform> (); Scene.Add (this); }
 		public T AddComponent<T> () where T : Component, new () { T c = new () { gameObject = this }; components.Add (c); return c; }
 		public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
