@@ -17,10 +17,10 @@ public class PlayerController : MonoBehaviour {
 	void Start () {
 		OnCamera.onDown.AddListener (() => {
 						bool cameraOn;
-						var statu =HandLeft.GetComponent<Animator> ();
+						var animator =HandLeft.GetComponent<Animator> ();
 						// cameraOn holds the state from before the toggle.
-						cameraOn = statu.GetBool ("cameraOn");
-						statu.SetBool ("cameraOn", !cameraOn);
+						cameraOn = animator.GetBool ("cameraOn");
+						animator.SetBool ("cameraOn", !cameraOn);
 			// Raising turns the light on after 0.8 s; lowering turns it off at once.
 			if(!cameraOn){
 				Invoke("InvokeStatuTrue",0.8f);
